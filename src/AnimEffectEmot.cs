@@ -1,0 +1,27 @@
+using UnityEngine;
+using UnityEngine.UI;
+using DG.Tweening;
+
+public class AnimEffectEmot : MonoBehaviour {
+	
+	private Vector3 destinationPosition;	
+	private Transform thisTransform;
+	private float speedMoveToDestination = 0.5f;
+
+	public void Init(Vector3 dPosition){
+		thisTransform = gameObject.transform;
+		destinationPosition = dPosition;
+		DOTween.Init(null, null, null);
+		AnimationSequence ();
+	}
+
+	private void AnimationSequence(){
+		Sequence animSequence = DOTween.Sequence ();
+		animSequence.AppendCallback (MoveFromPlayerToDestination);
+	}
+
+	private void MoveFromPlayerToDestination(){
+		thisTransform.DOLocalMoveX (destinationPosition.x, speedMoveToDestination);
+		thisTransform.DOLocalMoveY (destinationPosition.y, speedMoveToDestination);
+	}
+}
