@@ -190,6 +190,7 @@ public class AduQHUDInGame : MonoBehaviour {
 	}
 
 	public void BtnHistory(){
+		AduQSystem.instance.ShowPopUpHistory ();
 	}
 
 }

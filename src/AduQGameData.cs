@@ -1,0 +1,6 @@
+public class AduQGameData {
+
+	public bool isBandar;
+
+	public bool isLive;
+}

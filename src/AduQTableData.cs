@@ -1,0 +1,8 @@
+public class AduQTableData {
+
+	public string tableName;
+
+	public long blind;
+
+	public long maxBlind;
+}

@@ -1,0 +1,8 @@
+public class HistoryData {
+
+	public EnumData.GameWinnerType winStatus;
+
+	public int totalWinner;
+
+	public string winDetail;
+}
