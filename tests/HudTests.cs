@@ -5,6 +5,7 @@ public class HudTests {
 
 	[Fact]
 	public void StartPingsThisMachineForTheSignal(){
+		StaticData.signalStatus = 1;
 		AduQHUDInGame hud = Play.Scene ().hud;
 		Assert.Same (GlobalSystem.instance.listSpriteSignal [3], hud.iconSignal.sprite);
 		int[] pings = { -1, 100, 101, 301, 501 }, levels = { 0, 3, 2, 1, 0 };
