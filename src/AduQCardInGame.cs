@@ -94,7 +94,7 @@ public class AduQCardInGame : MonoBehaviour {
 				listSymbolStrength [index].enabled = true;
 				listSymbolStrength [index].gameObject.SetActive (true);
 				listCardStrength [index].enabled = false;
-			} else {
+			} else if (listSymbolStrength.Count > index) {
 				listSymbolStrength [index].gameObject.SetActive (false);
 			}
 		}

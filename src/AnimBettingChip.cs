@@ -49,7 +49,7 @@ public class AnimBettingChip : MonoBehaviour {
 	private void CallBack(){
 		if (action != null) {
 			action ();
-			Destroy (gameObject);
 		}
+		Destroy (gameObject);
 	}
 }

@@ -40,6 +40,8 @@ public class CardTests {
 		card.ResetAllCard ();
 		card.ResetAllCardStrength ();
 		AtTheDeck (card);
+		card.listSymbolStrength.RemoveAt (1);
+		card.SetCardStrength (1, 8, (EnumData.HistoryDetailDisplayType)2);
 	}
 
 	static void AtTheDeck(AduQCardInGame card){
