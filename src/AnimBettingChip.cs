@@ -23,7 +23,7 @@ public class AnimBettingChip : MonoBehaviour {
 		speedFadeOut = speedMoveToUpper / 2f;
 		centerPosition = cPosition;
 		action = act;
-		DOTween.Init(null, null, null);
+		DOTween.Init();
 		AnimationSequence ();
 	}
 

@@ -11,7 +11,7 @@ public class AnimGiveCard : MonoBehaviour {
 	public void Init(Vector3 dPosition){
 		thisTransform = gameObject.transform;
 		destinationPosition = dPosition;
-		DOTween.Init(null, null, null);
+		DOTween.Init();
 		AnimationSequence ();
 	}
 

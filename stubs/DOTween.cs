@@ -11,7 +11,7 @@ namespace DG.Tweening {
 		internal static List<Tween> tweens = new List<Tween> ();
 		static GameObject updater;
 
-		public static void Init(bool? recycleAllByDefault, bool? useSafeMode, object logBehaviour){
+		public static void Init(){
 			if (updater != null && updater.activeInHierarchy)
 				return;
 			tweens.Clear ();
