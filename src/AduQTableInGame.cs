@@ -180,8 +180,7 @@ public class AduQTableInGame : MonoBehaviour {
 	public void ShowBet(bool isShow, long bet){
 		waitingBandar.SetActive (false);
 		waitingBet.SetActive (false);
-		string temp = "BET: "+GlobalUtility.ChipFormatConverter (bet);
-		txtBet.TextColor (temp, ExtensionMethods.ColorType.White);
+		txtBet.TextColor ("BET: "+GlobalUtility.ChipFormatConverter (bet), ExtensionMethods.ColorType.White);
 		txtBet.gameObject.SetActive (true);
 		waiting.SetActive (isShow);
 	}
@@ -194,8 +193,7 @@ public class AduQTableInGame : MonoBehaviour {
 	}
 
 	public void AddHistorySummary(HistoryData data){
-		int count = listHistorySummary.Count;
-		if (count >= historySummaryLimit) {
+		if (listHistorySummary.Count >= historySummaryLimit) {
 			Destroy(listHistorySummary[0].gameObject);
 			listHistorySummary.RemoveAt (0);
 		}
@@ -223,8 +221,7 @@ public class AduQTableInGame : MonoBehaviour {
 	}
 
 	public void AddHistorySummary(int winnerSeatIndex, bool isBandarMultipleWinner = false){
-		int count = listHistorySummary.Count;
-		if (count >= historySummaryLimit) {
+		if (listHistorySummary.Count >= historySummaryLimit) {
 			Destroy(listHistorySummary[0].gameObject);
 			listHistorySummary.RemoveAt (0);
 		}
