@@ -100,7 +100,7 @@ public class StaticData {
 
 	public static float roundTime = 120f;
 
-	public static EnumData.RevealCardStyle revealCardSytle = EnumData.RevealCardStyle.SpreadPlayer;
+	public static EnumData.RevealCardStyle revealCardStyle = EnumData.RevealCardStyle.SpreadPlayer;
 
 	public static string zoneId = "8";
 
